@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class player : MonoBehaviour {
+public class JControlledCar : MonoBehaviour {
 	
 	public WheelCollider frontleft;
 	public WheelCollider frontright;
@@ -39,6 +39,7 @@ public class player : MonoBehaviour {
 	public static int camview = 1;
 	GUITexture pausesymbol;
 	public Texture2D camsymbol;
+	public static GameObject HelpPop;
 
 
 
@@ -50,6 +51,7 @@ public class player : MonoBehaviour {
 		pausebg=GameObject.Find("pausescreen").guiTexture;
 		pausebg.pixelInset=new Rect(0f,0f, Screen.width/1.9f,Screen.height/2.0f);
 		pausebg.gameObject.SetActive(false);
+		HelpPop=GameObject.Find("HelpPop");
 
 	}
 
