@@ -62,7 +62,7 @@ public class gameWin : MonoBehaviour {
 		unlocklevel = nextlevel;
 		unlocklevel ++;
 			
-					
+		showRating();
 		PlayerPrefs.SetInt(gameEnum.Score,PlayerPrefs.GetInt(gameEnum.Score) + levelscore);
 		if(unlocklevel > PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
 		{
@@ -159,7 +159,7 @@ public class gameWin : MonoBehaviour {
 	
 	void showRating ()
 	{
-		_totalSecs = Mathf.Abs (JControlledCar.timeseconds);
+		_totalSecs = Mathf.Abs (newsmoothfollow.restSeconds);
 		if (_totalSecs > 30 && _totalSecs < 120) {
 			draw2Stars = true;
 			levelscore = 200;
