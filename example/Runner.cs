@@ -32,7 +32,8 @@ public class Runner
 	};
 
 	// Each texture name keeps one column off the screen's right side, in every scene, so that no
-	// two textures overlap and a tap at the same point never lands on another texture.
+	// two textures overlap and a tap at the same point never lands on another texture. Textures
+	// start below the screen, so that what a script tweens in is seen to move.
 	static readonly Dictionary<string, int> columns = new();
 
 	// A fresh start of the game, in scene Menu.
@@ -195,7 +196,7 @@ public class Runner
 		o.transform.parent = parent;
 		if (!columns.TryGetValue(name, out int column))
 			columns[name] = column = columns.Count;
-		o.transform.position = new Vector3(2 + 1.5f * column, 0.5f, 0);
+		o.transform.position = new Vector3(2 + 1.5f * column, -0.5f, 0);
 		o.transform.localScale = new Vector3(0, 0, 1);
 		var t = o.AddComponent<GUITexture>();
 		t.texture = Blank<Texture2D>("blank");
