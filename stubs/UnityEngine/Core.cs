@@ -8,6 +8,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -344,7 +345,7 @@ namespace UnityEngine
             for (var due = Behaviours().Where(b => !b.started).ToList(); due.Count > 0;
                  due = Behaviours().Where(b => !b.started).ToList())
             {
-                foreach (var b in due)
+                foreach (var b in due.Where(b => b && b.gameObject.activeInHierarchy))
                 {
                     b.started = true;
                     Call(b, "Start", null);
@@ -375,7 +376,7 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException ?? e;
+                ExceptionDispatchInfo.Capture(e.InnerException ?? e).Throw();
             }
         }
 
