@@ -184,6 +184,10 @@ public class Runner
 				s.Append($" field of view {c.fieldOfView}");
 			s.AppendLine();
 		}
+		if (GameObject.Find("Controls"))
+			s.AppendLine($"  controls: pedals drive {multitouch.accelG} brake {multitouch.deAccelG} reverse {multitouch.gearG}; " +
+				$"other pedals drive {multitouch1.accelG} brake {multitouch1.deAccelG} gear {multitouch1.gearG}; " +
+				FormattableString.Invariant($"wheel angle {steerworking.wheelAngle:0.#}"));
 		foreach (var d in GUI.drawn)
 			s.AppendLine(FormattableString.Invariant($"  drawn {d.kind} \"{d.content}\" at {d.rect} rotated {d.angle:0.#}"));
 		s.AppendLine("  prefs " + string.Join(", ", PlayerPrefs.saved.Select(p => $"{p.Key}={p.Value}")));

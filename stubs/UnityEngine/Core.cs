@@ -318,20 +318,18 @@ namespace UnityEngine
             foreach (var b in Behaviours())
             {
                 var invokes = b.invokes;
-                b.invokes = invokes.Where(i => i.due > Time.now + 1e-6).ToList();
-                foreach (var i in invokes.Where(i => i.due <= Time.now + 1e-6)) Call(b, i.method, null);
+                b.invokes = invokes.Where(i => !Due(i.due)).ToList();
+                foreach (var i in invokes.Where(i => Due(i.due))) Call(b, i.method, null);
                 var routines = b.routines;
-                b.routines = new List<(double, IEnumerator)>();
-                foreach (var r in routines)
-                {
-                    if (r.due > Time.now + 1e-6) b.routines.Add(r);
-                    else b.StartCoroutine(r.routine);
-                }
+                b.routines = routines.Where(r => !Due(r.due)).ToList();
+                foreach (var r in routines.Where(r => Due(r.due))) b.StartCoroutine(r.routine);
             }
             GUI.BeginFrame();
             Each("OnGUI");
             Input.mouseHeldBefore = Input.mouseHeld;
         }
+
+        static bool Due(double time) => time <= Time.now + 1e-6;
 
         static void Each(string method)
         {
