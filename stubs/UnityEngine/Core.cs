@@ -101,11 +101,7 @@ namespace UnityEngine
         public Camera camera => gameObject.GetComponent<Camera>();
     }
 
-    public class Behaviour : Component
-    {
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool awoken, started;
         internal List<(double due, IEnumerator routine)> routines = new List<(double, IEnumerator)>();

@@ -18,11 +18,11 @@ namespace UnityEngine
     {
     }
 
-    public class GUIText : Behaviour
+    public class GUIText : Component
     {
     }
 
-    public class GUITexture : Behaviour
+    public class GUITexture : Component
     {
         public Texture texture;
         public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
