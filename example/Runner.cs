@@ -11,12 +11,21 @@ using UnityEngine;
 
 public class Runner
 {
-	// The GUI textures that each scene's scripts look up, and the script that runs it.
+	// The GUI textures that each scene's scripts look up, and what builds the rest: its script and
+	// the objects beside it.
 	static readonly Dictionary<string, (string textures, Action<GameObject> script)> scenes = new()
 	{
-		["Menu"] = ("MenuBg PlayBtn SettingsBtn rateUs help Title lBoard Achivements Google mgames", o => o.AddComponent<menu>()),
+		["Menu"] = ("MenuBg PlayBtn SettingsBtn rateUs help Title lBoard Achivements Google mgames", o =>
+		{
+			o.AddComponent<menu>();
+			GameObject.Find("PlayBtn").AddComponent<Pingpong>();
+		}),
 		["Loading"] = ("", o => o.AddComponent<Loading>()),
-		["TruckSelection"] = ("5Unlock 7Unlock 8Unlock 9Unlock fbshare lock3 lock4 lock5", o => o.AddComponent<selectedBikeData>()),
+		["TruckSelection"] = ("5Unlock 7Unlock 8Unlock 9Unlock fbshare lock3 lock4 lock5", o =>
+		{
+			o.AddComponent<selectedBikeData>();
+			TruckSelection();
+		}),
 		["world"] = ("BG completetext title home facebook innerbox lvltext leveltext lBorad google Achievements world1 world2 world3 lock2 lock3",
 			o => o.AddComponent<worldselection>()),
 		["world1"] = ("BG completetext title home mgames facebook innerbox lvltext leveltext lBorad google Achievements " +
@@ -84,10 +93,6 @@ public class Runner
 		}
 		else if (Regex.IsMatch(scene, @"^[A-Za-z]{5}[0-9]+$"))
 			Level();
-		if (scene == "Menu")
-			GameObject.Find("PlayBtn").AddComponent<Pingpong>();
-		if (scene == "TruckSelection")
-			TruckSelection();
 		Console.WriteLine("scene " + scene);
 	}
 
