@@ -117,9 +117,13 @@ public class JControlledCar : MonoBehaviour {
 		else if(isbrake&&accel>=0)
 		{
 			// Braking only while accel is not negative: each step removes a tenth of it, e.g. 0.25
-			// becomes 0.225, but no wheel torque is changed here.
+			// becomes 0.225, and the wheels' torque follows it down.
 			float newaccel=accel;
 			accel=accel-newaccel/10;
+			frontleft.motorTorque=accel;
+			frontright.motorTorque=accel;
+			rearleft.motorTorque=engtorque/gearratio[currentgear]*accel/2;
+			rearright.motorTorque=engtorque/gearratio[currentgear]*accel/2;
 
 		
 		}
@@ -129,8 +133,9 @@ public class JControlledCar : MonoBehaviour {
 			rigidbody.velocity=Vector3.zero;
 		}
 		
-		frontleft.steerAngle=30.0f*Input.GetAxis("Horizontal");
-		frontright.steerAngle=30.0f*Input.GetAxis("Horizontal");		
+		// The touch wheel at its full 400 degrees (negative clockwise) steers as far as an arrow.
+		frontleft.steerAngle=30.0f*(Input.GetAxis("Horizontal")-steeringangle/400);
+		frontright.steerAngle=30.0f*(Input.GetAxis("Horizontal")-steeringangle/400);		
 				driver=GameObject.Find("Driverpositionnew");
 		 		drivepos=	driver.transform.position;
 		driverrotation=transform.rotation;

@@ -22,7 +22,7 @@ public class multitouch1 : MonoBehaviour
 	public bool DriveBackwards;
 	public bool Drive;
 	int BTouchCount;
-	bool Released;
+	bool Released=true;
 	/// <summary>
 	/// The Image Size
 	/// </summary>
@@ -55,9 +55,9 @@ public class multitouch1 : MonoBehaviour
 			print("deaccelaration");
 			
 		}
-		// Toggles on every frame the gear button is touched, so holding it flips the gear back and
-		// forth each frame rather than once per press.
-		if(Ggear.GetScreenRect().Contains(position))
+		// Toggles once per press: only the first touch of the gear button since it was last
+		// released flips the gear; holding it, or a touch and the mouse together, do not.
+		if(Ggear.GetScreenRect().Contains(position) && BTouchCount++ == 0 && Released)
 		{
 		
 			if(gearG ==false)
@@ -134,6 +134,7 @@ gearG =false;
 		// flag is not cleared and stays latched.
 		accelG=false;
 		deAccelG=false;
+		BTouchCount=0;
 		Input.multiTouchEnabled=true;
 		for(int i=0;i<Input.touchCount;i++)
 		{
@@ -155,6 +156,7 @@ gearG =false;
 			deAccelG=true;
 			print("SpaceGotPressed");
 		}
+		Released = BTouchCount == 0;
 	}
 
 }

@@ -17,6 +17,9 @@ public class DrivingTests : GameTest
 		Assert.Equal(0.25f, Car.frontleft.motorTorque);
 		Assert.Equal(250f / 4 * 0.25f / 2, Car.rearright.motorTorque);
 		Assert.Equal(7, JControlledCar.currentlevel);
+		game.Hold(KeyCode.DownArrow, 0.1f);
+		Assert.InRange(Car.frontleft.motorTorque, 0.1f, 0.2f);
+		Assert.Equal(250f / 4 * Car.frontleft.motorTorque / 2, Car.rearleft.motorTorque, 4);
 		game.Hold(KeyCode.LeftArrow, 0.1f);
 		Assert.Equal(-30, Car.frontright.steerAngle);
 		game.Hold(KeyCode.RightArrow, 0.1f);
@@ -107,6 +110,10 @@ public class DrivingTests : GameTest
 		Assert.True(multitouch1.gearG);
 		game.Click("gear");
 		Assert.False(multitouch1.gearG);
+		Input.mousePosition = Texture("gear").GetScreenRect().center;
+		Input.mouseHeld = true;
+		game.Wait(0.2f);
+		Assert.True(multitouch1.gearG);
 	}
 
 	// The wheel's centre is at (222.2, 217.8) on the screen; a drag from its top to its right is a
@@ -123,6 +130,9 @@ public class DrivingTests : GameTest
 		game.Wait(0.1f);
 		Assert.Equal(turned + 220 * 0.1f, steerworking.wheelAngle, 2);
 		Assert.Equal(-steerworking.wheelAngle, GUI.drawn.Single(d => d.content == "Hondawheel").angle, 2);
+		float angle = steerworking.wheelAngle;
+		game.Frame();
+		Assert.Equal(-angle * 30 / 400, Car.frontleft.steerAngle, 3);
 	}
 
 	[Theory]
