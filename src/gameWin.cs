@@ -160,7 +160,7 @@ public class gameWin : MonoBehaviour {
 	void showRating ()
 	{
 		_totalSecs = Mathf.Abs (newsmoothfollow.restSeconds);
-		if (_totalSecs > 30 && _totalSecs < 120) {
+		if (_totalSecs >= 30 && _totalSecs <= 120) {
 			draw2Stars = true;
 			levelscore = 200;
 		}

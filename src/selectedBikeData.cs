@@ -84,7 +84,8 @@ public class selectedBikeData : MonoBehaviour
                     selectedbike = "truck5";
                     goToOtherLevel();
                 }
-                // The share button is tested only when the raycast hit something, and unlocks
+            }
+                // The share button is tested whether or not the raycast hit something, and unlocks
                 // truck 2 right after the share call without waiting for its result.
                 if (lockTex2.guiTexture.HitTest(Input.mousePosition) && lockTex2.activeInHierarchy)
                 {
@@ -93,8 +94,6 @@ public class selectedBikeData : MonoBehaviour
 										checkBikesLockStatus();
 
                 }
-
-            }
 
         }
 

@@ -130,6 +130,7 @@ public class ScreenTests : GameTest
 		game.Click("truck2");
 		Assert.Equal("TruckSelection", Scene);
 		Assert.Null(selectedBikeData.selectedbike);
+		GameObject.Find("backdrop").SetActive(false);
 		game.Click("fbshare");
 		Assert.Contains("share: share dialog opened", Printed);
 		Assert.Equal("true", PlayerPrefs.GetString(gameEnum.Truck2UnLocked));
