@@ -118,8 +118,7 @@ public class JControlledCar : MonoBehaviour {
 		{
 			// Braking only while accel is not negative: each step removes a tenth of it, e.g. 0.25
 			// becomes 0.225, and the wheels' torque follows it down.
-			float newaccel=accel;
-			accel=accel-newaccel/10;
+			accel=accel-accel/10;
 			frontleft.motorTorque=accel;
 			frontright.motorTorque=accel;
 			rearleft.motorTorque=engtorque/gearratio[currentgear]*accel/2;
@@ -289,9 +288,6 @@ public class JControlledCar : MonoBehaviour {
 	private void SetRearSlip(float currentForwardFriction,float currentSidewayFriction)
 	{	
 		
-		float forwardFriction = currentForwardFriction;
-		float sidewayFriction = currentSidewayFriction;
-		
 		float RrearleftasfStiff= rearleft.forwardFriction.stiffness;	
 		float RrearRightasfStiff= rearright.forwardFriction.stiffness;
 		//Sidway stiffn
@@ -299,21 +295,18 @@ public class JControlledCar : MonoBehaviour {
 		float RrearRightadfStiff= rearright.sidewaysFriction.stiffness;
 		
 		
-		// Only local copies are assigned; WheelFriction is a struct, so the wheel colliders
+		// Only local copies are assigned; WheelFrictionCurve is a struct, so the wheel colliders
 		// themselves are not changed.
-		RrearleftasfStiff=forwardFriction;	
-		RrearRightasfStiff=forwardFriction;
+		RrearleftasfStiff=currentForwardFriction;	
+		RrearRightasfStiff=currentForwardFriction;
 		
-		RrearleftadfStiff=sidewayFriction;
-		RrearRightadfStiff=sidewayFriction;
+		RrearleftadfStiff=currentSidewayFriction;
+		RrearRightadfStiff=currentSidewayFriction;
 		
 	}
 	private void SetFrontSlip(float currentForwardFriction,float currentSidewayFriction)
 	{	
 		
-		
-		float sidewayFriction = currentSidewayFriction;
-		float forwardFriction = currentForwardFriction;
 		
 		
 		float FrontleftasfStiff= frontleft.forwardFriction.stiffness;	
@@ -324,12 +317,12 @@ public class JControlledCar : MonoBehaviour {
 		
 		//forward stiffn
 		
-		FrontleftasfStiff=forwardFriction;	
-		FrontRightasfStiff=forwardFriction;
+		FrontleftasfStiff=currentForwardFriction;	
+		FrontRightasfStiff=currentForwardFriction;
 		
 		
-		FrontRightadfStiff=sidewayFriction;
-		FrontleftadfStiff=sidewayFriction;
+		FrontRightadfStiff=currentSidewayFriction;
+		FrontleftadfStiff=currentSidewayFriction;
 		
 		
 	}

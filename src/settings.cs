@@ -140,7 +140,7 @@ public class settings : MonoBehaviour {
 		// The home button is tinted as selected feedback just before loading the menu scene.
 		if(homebtn.GetScreenRect().Contains( position))
 		{
-			(homebtn.guiTexture as GUITexture).color=selectedOverColor;
+			homebtn.color=selectedOverColor;
 			Application.LoadLevel("Menu");
 		}
 		

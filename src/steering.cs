@@ -80,9 +80,8 @@ public class steering : MonoBehaviour
 			print("value of angle" +angle);
 		}
 		else if(Input.GetMouseButtonUp(0)){
-			float val =0.1f;
 			// Releasing snaps the wheel back to almost straight, 0.1 degrees.
-			angle = val;
+			angle = 0.1f;
 			
 			rotating = false;
 		}
