@@ -133,8 +133,8 @@ public class JControlledCar : MonoBehaviour {
 		}
 		
 		// The touch wheel at its full 400 degrees (negative clockwise) steers as far as an arrow.
-		frontleft.steerAngle=30.0f*(Input.GetAxis("Horizontal")-steeringangle/400);
-		frontright.steerAngle=30.0f*(Input.GetAxis("Horizontal")-steeringangle/400);		
+		frontleft.steerAngle=steerstrength*(Input.GetAxis("Horizontal")-steeringangle/400);
+		frontright.steerAngle=steerstrength*(Input.GetAxis("Horizontal")-steeringangle/400);		
 				driver=GameObject.Find("Driverpositionnew");
 		 		drivepos=	driver.transform.position;
 		driverrotation=transform.rotation;
