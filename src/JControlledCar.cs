@@ -211,10 +211,10 @@ public class JControlledCar : MonoBehaviour {
 
 	void OnGUI()
 	{
-		GUIStyle c= new GUIStyle();
-		c.padding=new RectOffset(0,0,0,0);
+		GUIStyle buttonStyle= new GUIStyle();
+		buttonStyle.padding=new RectOffset(0,0,0,0);
 	
-	if(GUI.Button(new Rect(Screen.width/16,Screen.height/16,Screen.width/8,Screen.height/8),camsymbol,c))
+	if(GUI.Button(new Rect(Screen.width/16,Screen.height/16,Screen.width/8,Screen.height/8),camsymbol,buttonStyle))
 			{
 				// Camera view cycles through 1, 2, 3 and back to 1.
 				if(camview<3)
@@ -288,20 +288,20 @@ public class JControlledCar : MonoBehaviour {
 	private void SetRearSlip(float currentForwardFriction,float currentSidewayFriction)
 	{	
 		
-		float RrearleftasfStiff= rearleft.forwardFriction.stiffness;	
-		float RrearRightasfStiff= rearright.forwardFriction.stiffness;
+		float rearLeftForwardStiffness= rearleft.forwardFriction.stiffness;	
+		float rearRightForwardStiffness= rearright.forwardFriction.stiffness;
 		//Sidway stiffn
-		float RrearleftadfStiff= rearleft.sidewaysFriction.stiffness;	
-		float RrearRightadfStiff= rearright.sidewaysFriction.stiffness;
+		float rearLeftSidewaysStiffness= rearleft.sidewaysFriction.stiffness;	
+		float rearRightSidewaysStiffness= rearright.sidewaysFriction.stiffness;
 		
 		
 		// Only local copies are assigned; WheelFrictionCurve is a struct, so the wheel colliders
 		// themselves are not changed.
-		RrearleftasfStiff=currentForwardFriction;	
-		RrearRightasfStiff=currentForwardFriction;
+		rearLeftForwardStiffness=currentForwardFriction;	
+		rearRightForwardStiffness=currentForwardFriction;
 		
-		RrearleftadfStiff=currentSidewayFriction;
-		RrearRightadfStiff=currentSidewayFriction;
+		rearLeftSidewaysStiffness=currentSidewayFriction;
+		rearRightSidewaysStiffness=currentSidewayFriction;
 		
 	}
 	private void SetFrontSlip(float currentForwardFriction,float currentSidewayFriction)
@@ -309,20 +309,20 @@ public class JControlledCar : MonoBehaviour {
 		
 		
 		
-		float FrontleftasfStiff= frontleft.forwardFriction.stiffness;	
-		float FrontRightasfStiff= frontright.forwardFriction.stiffness;
+		float frontLeftForwardStiffness= frontleft.forwardFriction.stiffness;	
+		float frontRightForwardStiffness= frontright.forwardFriction.stiffness;
 		//Sidway stiffn
-		float FrontleftadfStiff= frontleft.sidewaysFriction.stiffness;	
-		float FrontRightadfStiff= frontright.sidewaysFriction.stiffness;
+		float frontLeftSidewaysStiffness= frontleft.sidewaysFriction.stiffness;	
+		float frontRightSidewaysStiffness= frontright.sidewaysFriction.stiffness;
 		
 		//forward stiffn
 		
-		FrontleftasfStiff=currentForwardFriction;	
-		FrontRightasfStiff=currentForwardFriction;
+		frontLeftForwardStiffness=currentForwardFriction;	
+		frontRightForwardStiffness=currentForwardFriction;
 		
 		
-		FrontRightadfStiff=currentSidewayFriction;
-		FrontleftadfStiff=currentSidewayFriction;
+		frontRightSidewaysStiffness=currentSidewayFriction;
+		frontLeftSidewaysStiffness=currentSidewayFriction;
 		
 		
 	}

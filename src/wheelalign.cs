@@ -15,14 +15,14 @@ public class wheelalign : MonoBehaviour {
 	void Update () 
 	{
 		RaycastHit hit;
-		Vector3 temp = corresponding.transform.TransformPoint(corresponding.center);
+		Vector3 wheelCenter = corresponding.transform.TransformPoint(corresponding.center);
 		// The ray reaches suspension plus radius, so a hit means the tyre is on the ground.
-		if (Physics.Raycast(temp, -corresponding.transform.up, out hit, (corresponding.suspensionDistance + corresponding.radius)))
+		if (Physics.Raycast(wheelCenter, -corresponding.transform.up, out hit, (corresponding.suspensionDistance + corresponding.radius)))
 		{
 			transform.position = hit.point + (corresponding.transform.up * corresponding.radius); 
 		} else 
 		{
-			transform.position = temp - (corresponding.transform.up * corresponding.suspensionDistance);
+			transform.position = wheelCenter - (corresponding.transform.up * corresponding.suspensionDistance);
 		}
 		// rpm is revolutions per minute; times 360 degrees over 60 seconds gives 6 degrees per
 		// second per rpm, so 100 rpm turns 600 degrees each second.
