@@ -17,9 +17,9 @@ public class settingsnew : MonoBehaviour {
 	GUITexture mute;
 	GUITexture title;
 	GUITexture mgames;
-	GUITexture fb;
+	GUITexture setting;
 	GUITexture lvltext;
-	GUITexture noAds;
+	GUITexture gplus;
 	GUITexture copyright;
 	GUITexture bribevia;
 	
@@ -27,15 +27,15 @@ public class settingsnew : MonoBehaviour {
 	
 	/// <summary>
 	/// These are viewport positions from 0 to 1. Only the .y of each is passed to the tweens.
-	/// _retrypos drives the facebook button and _timuzpos drives the webaddress texture.
+	/// _timuzpos drives the webaddress texture.
 	/// </summary>
 	Vector3 _titlePos = new Vector3(0.08f,0.5f,1);
 	Vector3 _lvlconboxpos = new Vector3(0.01f,0.05f,1);
 	Vector3 _homepos = new Vector3(0.3f,0.6f,1);
-	Vector3 _retrypos = new Vector3(0.23f,0.12f,1);
+	Vector3 _facebookpos = new Vector3(0.23f,0.12f,1);
 	Vector3 _mgamespos = new Vector3(0.37f,0.4f,1);
 	Vector3 _mutepos = new Vector3(0.44f,0.20f,1);
-	Vector3 _fbpos = new Vector3(0.15f,0.65f,1);
+	Vector3 _settingpos = new Vector3(0.15f,0.65f,1);
 	Vector3 _lvlcomtxtpos = new Vector3(0.26f,0.3f,1);
 	Vector3 _lvltxtpos = new Vector3(0.06f,0.65f,1);
 	Vector3 _achpos = new Vector3(0.64f,0.7f,1);
@@ -71,8 +71,8 @@ public class settingsnew : MonoBehaviour {
 		facebook = GameObject.Find("fb").guiTexture;
 		facebook.pixelInset = new Rect(0,0,Screen.width/13,Screen.width/14);
 		
-		fb = GameObject.Find("setting").guiTexture;
-		fb.pixelInset = new Rect(0,0,Screen.width/13,Screen.width/15);
+		setting = GameObject.Find("setting").guiTexture;
+		setting.pixelInset = new Rect(0,0,Screen.width/13,Screen.width/15);
 		
 		lvlcombox = GameObject.Find("innerbox").guiTexture;
 		lvlcombox.pixelInset = new Rect(0,0,Screen.width/1.35f,Screen.height/1.1f);
@@ -94,8 +94,8 @@ public class settingsnew : MonoBehaviour {
 		achiev = GameObject.Find("Achievements").guiTexture;
 		achiev.pixelInset = new Rect(0,0,Screen.width/9.5f,Screen.height/4);
 		
-		noAds = GameObject.Find("gplus").guiTexture;
-		noAds.pixelInset = new Rect(0,0,Screen.width/13,Screen.width/14);
+		gplus = GameObject.Find("gplus").guiTexture;
+		gplus.pixelInset = new Rect(0,0,Screen.width/13,Screen.width/14);
 		
 		copyright = GameObject.Find("copyright").guiTexture;
 		copyright.pixelInset = new Rect(0,0,Screen.width/2,Screen.width/24);
@@ -114,16 +114,16 @@ public class settingsnew : MonoBehaviour {
 		
 		iTween.MoveTo(lvlcombox.gameObject,iTween.Hash("y",_lvlconboxpos.y,"time",0.5,"delay",1,"easetype", "easeOutQuint"));
 		iTween.MoveTo(home.gameObject,iTween.Hash("y",_homepos.y,"time",0.5,"delay",1,"easetype", "easeOutQuint"));
-		iTween.MoveTo(facebook.gameObject,iTween.Hash("y",_retrypos.y,"time",0.75,"delay",1,"easetype", "easeOutQuint"));
+		iTween.MoveTo(facebook.gameObject,iTween.Hash("y",_facebookpos.y,"time",0.75,"delay",1,"easetype", "easeOutQuint"));
 		iTween.MoveTo(mute.gameObject,iTween.Hash("y",_mutepos.y,"time",1.5,"delay",1,"easetype", "easeOutQuint"));
-		iTween.MoveTo(fb.gameObject,iTween.Hash("y",_fbpos.y,"time",1,"delay",1,"easetype", "easeOutQuint"));
+		iTween.MoveTo(setting.gameObject,iTween.Hash("y",_settingpos.y,"time",1,"delay",1,"easetype", "easeOutQuint"));
 		iTween.FadeTo(lvlcomtext.gameObject, iTween.Hash("alpha",1,"time", 0.5,"delay", 1,"easetype", "easeincubic"));
 		iTween.MoveTo(lvltext.gameObject,iTween.Hash("y",_lvltxtpos.y,"time",0.5,"delay",1,"easetype", "easeOutQuint"));
 		iTween.MoveTo(lboard.gameObject,iTween.Hash("y",_lboardpos.y,"time",0.5,"delay",1,"easetype", "easeOutQuint"));
 		iTween.MoveTo(google.gameObject,iTween.Hash("y",_googlepos.y,"time",0.5,"delay",1,"easetype", "easeOutQuint"));
 		iTween.MoveTo(achiev.gameObject,iTween.Hash("y",_achpos.y,"time",0.5,"delay",1,"easetype", "easeOutQuint"));
 		// y = 1.5 is above the top edge of the viewport, so this moves the texture off screen.
-		iTween.MoveTo(noAds.gameObject,iTween.Hash("y",1.5,"time",1,"delay",1,"easetype", "EaseInOutElastic"));
+		iTween.MoveTo(gplus.gameObject,iTween.Hash("y",1.5,"time",1,"delay",1,"easetype", "EaseInOutElastic"));
 		iTween.MoveTo(bribevia.gameObject,iTween.Hash("y",_timuzpos.y,"time",0.5,"delay",1,"easetype", "easeOutQuint"));
 		iTween.MoveTo(copyright.gameObject,iTween.Hash("y",_copypos.y,"time",0.8f,"delay",1,"easetype", "EaseInOutElastic"));
 		
