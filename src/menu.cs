@@ -58,7 +58,7 @@ public class menu : MonoBehaviour {
 	private Vector3 _dlogPos = new Vector3(0.145875f,0.8f , 1f);
 	
 	private Vector3 _settingsPos = new Vector3(0.19f, 0.1f , 0f);
-	private Vector3 _mGamesPos = new Vector3(0.86f, 0.89f , 0f);
+	private Vector3 _rateUsPos = new Vector3(0.86f, 0.89f , 0f);
 	private Vector3 _achivementsPos = new Vector3(0.77f, 0.1f, 1f);
 	private Vector3 _lBoardsPos = new Vector3(0.86f, 0.1f, 1f);
 	private Vector3 _googlePos = new Vector3(0.75f, 0.25f, 1f);
@@ -155,7 +155,7 @@ public class menu : MonoBehaviour {
 		iTween.MoveTo (playBtn.gameObject, iTween.Hash("y", _playPos.y, "time", 0.5f,"delay", 1 ,"easetype", "easeOutQuint"));
 		
 		iTween.MoveTo (settingsBtn.gameObject, iTween.Hash("y", _settingsPos.y, "time", 0.5f,"delay", 1 ,"easetype", "EaseInOutElastic"));
-		iTween.MoveTo (rateUsBtn.gameObject, iTween.Hash("y", _mGamesPos.y, "time", 0.8f,"delay", 1 ,"easetype", "EaseInOutElastic"));
+		iTween.MoveTo (rateUsBtn.gameObject, iTween.Hash("y", _rateUsPos.y, "time", 0.8f,"delay", 1 ,"easetype", "EaseInOutElastic"));
 		
 		iTween.MoveTo (lBoard.gameObject, iTween.Hash("x", _lBoardsPos.x ,"y", _lBoardsPos.y, "time", 1,"delay", 0.5f ,"easetype", "EaseInOutElastic"));	
 		iTween.MoveTo (achivements.gameObject, iTween.Hash("x", _achivementsPos.x ,"y", _achivementsPos.y, "time", 0.5f,"delay", 1.8f ,"easetype", "EaseInOutElastic"));	
